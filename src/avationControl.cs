@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a selectable vehicle prefab for GameGUI.
+/// </summary>
+public class avationControl : MonoBehaviour {
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Host
+{
+	protected Host()
+	{
+		Engine.Reset();
+		PlayerPrefs.DeleteAll();
+	}
+
+	protected static T Add<T>(string name) where T : Component
+	{
+		var found = GameObject.Find(name);
+		return (found ? found : new GameObject(name)).AddComponent<T>();
+	}
+
+	protected static void Run(float seconds)
+	{
+		for (int i = 0; i < Mathf.Floor(seconds / 0.02f + 0.5f); i++) Engine.Step();
+	}
+}
