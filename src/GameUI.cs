@@ -93,6 +93,12 @@ public class GameUI : MonoBehaviour {
 		StartCoroutine (fire ());
 	}
 
+	public void fireB(){
+		boombut.SetActive (false);
+		boomlunch.Play ();
+		StartCoroutine (fireboom ());
+	}
+
 	IEnumerator fire(){
 		hf.Play ();
 		yield return new WaitForSeconds (1.0f);

@@ -34,7 +34,7 @@ public class atob : MonoBehaviour
 		float fracJourney = distCovered / journeyLength;
 		print(fracJourney);
 
-		transform.position = Vector3.Lerp(startMarker.position, endMarker.position, Time.deltaTime);
+		transform.position = Vector3.Lerp(startMarker.position, endMarker.position, fracJourney);
 
 	}
 }

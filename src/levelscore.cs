@@ -29,7 +29,7 @@ public class levelscore : MonoBehaviour {
 	}
 	
 	public void end(){
-		
+		gameObject.GetComponent<GameUI>().Mode=3;
 
 	}
 }

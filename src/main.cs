@@ -128,6 +128,7 @@ hl.Play();
 		closeallbut();
 		print("wad");
 		SAds sad=(SAds) FindObjectOfType(typeof(SAds));
+		sad.sad();
 		Mode=0;
 	}
 		public void addcash()

@@ -127,7 +127,8 @@ public class mainpage:MonoBehaviour
 	}
 	
 	public void sgo (){
-		
+		ssound.Play();
+		Application.LoadLevel("ld1");
 	}
 	
 	public void buy (){
@@ -214,8 +215,6 @@ public class mainpage:MonoBehaviour
 					// myStyle, to give a drop shadow.
 					GUI.Label(new Rect((216), (35), 111, 30),"Lv." +lev,myStyleb);
 					GUI.Label(new Rect((13), (149), 111, 30)," "+money,myStyleb);
-					
-					money = 12222;
 					
 					GUI.Label(new Rect((212), (33), 111, 30),"Lv." +lev,myStyle);
 					GUI.Label(new Rect((15), (147), 111, 30)," "+money,myStyle);
