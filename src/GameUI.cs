@@ -26,9 +26,9 @@ public class GameUI : MonoBehaviour {
 	public int enemyTank;
 	public bool booleanVtoA;
 	public GameObject etcomm;
-	private GameObject home ;
-	private GameObject resumb ;
-	private GameObject restb ;
+	public GameObject home ;
+	public GameObject resumb ;
+	public GameObject restb ;
 	private string sn;
 	public GameObject boombut;
 	public AudioSource boomready;

@@ -9,6 +9,7 @@ public abstract class Host
 	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
+		UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Failed;
 	}
 
 	protected static T Add<T>(string name) where T : Component
