@@ -92,7 +92,7 @@ namespace UnityEngine
 
 		static float Wrap(double radians)
 		{
-			float d = (float)Math.Round(radians * Mathf.Rad2Deg, 4);
+			float d = (float)(radians * Mathf.Rad2Deg);
 			return d < 0 ? d + 360f : d >= 360f ? d - 360f : d;
 		}
 
