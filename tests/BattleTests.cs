@@ -185,19 +185,20 @@ public class BattleTests : Host
 		gun.showaim = true;
 		Camera nomal = GameObject.Find("CamNomal").GetComponent<Camera>(), green = GameObject.Find("CamGreem").GetComponent<Camera>();
 		var zooms = new[] { 33f, 1f, 100f };
-		var labels = new[] { "6x", "24", "1x" };
+		var speeds = new[] { 3f, 1f, 10f };
+		var labels = new[] { "6x", "HV", "24", "NV", "1x", "SV" };
 		for (int i = 0; i < 3; i++)
 		{
 			gun.SCF();
 			gun.SCV();
 			Engine.Step();
 			Assert.Equal(zooms[i], nomal.fieldOfView);
-			Assert.Contains(labels[i], GUI.drawn);
+			Assert.Equal(speeds[i], tank.xSpeed);
+			Assert.Equal(i == 1, green.depth == 1f);
+			Assert.Contains(labels[2 * i], GUI.drawn);
+			Assert.Contains(labels[2 * i + 1], GUI.drawn);
 		}
-		Assert.Equal(10f, tank.xSpeed);
 		Assert.Equal(1f, nomal.depth);
-		Assert.Equal(0f, green.depth);
-		Assert.Contains("SV", GUI.drawn);
 		Assert.Contains("NOTARGET", GUI.drawn);
 		Add<BoxCollider>("target").transform.position = new Vector3(0, 0, 13);
 		Engine.Step();

@@ -238,7 +238,7 @@ public class MenuTests : Host
 	public void RateUsOpensTheStorePage()
 	{
 		var rate = Add<Rateus>("rate");
-		Assert.Contains("OpenURL", Output(() => typeof(Rateus).GetMethod("ru", (System.Reflection.BindingFlags)36).Invoke(rate, null)));
+		Assert.Contains("store/apps/details", Output(() => typeof(Rateus).GetMethod("ru", (System.Reflection.BindingFlags)36).Invoke(rate, null)));
 	}
 
 	[Fact]
