@@ -24,7 +24,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		internal Object Clone() { return (Object)MemberwiseClone(); }
 
@@ -130,11 +129,8 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type);
 			c.owner = this;
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.GetValue(c) == null && c is MonoBehaviour)
-				{
-					if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-					if (f.FieldType == typeof(GUIStyle)) f.SetValue(c, new GUIStyle());
-				}
+				if (f.FieldType.IsArray && f.GetValue(c) == null && c is MonoBehaviour)
+					f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			components.Add(c);
 			return c;
 		}

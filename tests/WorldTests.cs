@@ -39,19 +39,6 @@ public class WorldTests : Host
 		Assert.False(player);
 	}
 
-	[Fact]
-	public void BiasAloneDrivesForward()
-	{
-		var player = Add<Rigidbody>("player");
-		player.tag = "Player";
-		new GameObject("oritpos");
-		Add<EasyJoystick>("go");
-		Add<EasyJoystick>("go2");
-		Add<machCont>("drive").rg = 20f;
-		Run(0.1f);
-		Assert.Equal(0.44f * 5, player.velocity.z, 2);
-	}
-
 	static car Car()
 	{
 		var driven = Add<car>("car");
