@@ -86,10 +86,6 @@ void On_DragStart(Gesture gesture)
 
 	void On_DragEnd(Gesture gesture)
 	{
-		// The running angles are copied into the offsets, which LateUpdate adds again, so after a
-		// drag the angle becomes iniy + y with both holding the same value.
-		inix = x; 
-		iniy = y; 
 	}
 	
     void LateUpdate () {

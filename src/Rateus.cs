@@ -8,6 +8,6 @@ public class Rateus : MonoBehaviour {
 	/// Opens the store page for rating.
 	/// </summary>
 	void ru(){
-		Application.OpenURL("  https://play.google.com/store/apps/details?id=com.example.carrierviewer");
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.carrierviewer");
 	}
 }

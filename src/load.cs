@@ -34,9 +34,10 @@ public class load : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 
 
-		DontDestroyOnLoad(transform);
 		async=	Application.LoadLevelAsync(levelname);
 		yield return async;
+		// Runs once the async load has finished.
+		DontDestroyOnLoad(transform);
 	}
 
 	void Update (){

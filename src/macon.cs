@@ -16,6 +16,9 @@ public class macon : MonoBehaviour {
 		{
 			print ("waile");
 			zh();
+		}
+		else
+		{
 			dt = Time.time;
 		}
 		

@@ -43,6 +43,10 @@ public AudioSource hl;
 	}
 	void Start () {
 		Transform ua;
+		startTime = Time.time;
+		if(PlayerPrefs.HasKey("cash")){
+			money = PlayerPrefs.GetInt("cash");
+		}
 	}
 	void Update () {
 

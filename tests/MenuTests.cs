@@ -73,17 +73,18 @@ public class MenuTests : Host
 	}
 
 	[Fact]
-	public void SplashLoadsAfterTwoSecondsAndSurvives()
+	public void SplashLoadsAfterTwoSecondsAndGoesWithTheOldLevel()
 	{
 		var splash = Add<load>("splash");
 		splash.levelname = "menu";
 		splash.picturebg = splash.bar = splash.barbg = new Texture2D(1024, 16);
-		Run(1.9f);
+		Run(1.96f);
 		Assert.Equal("", Application.loadedLevelName);
+		Assert.Equal(95, splash.HP);
 		Run(0.3f);
 		Assert.Equal("menu", Application.loadedLevelName);
-		Assert.True(splash);
-		Assert.Equal(95, splash.HP);
+		Assert.False(splash);
+		Assert.Empty(GUI.drawn);
 	}
 
 	static T Menu<T>() where T : MonoBehaviour
@@ -182,16 +183,18 @@ public class MenuTests : Host
 	}
 
 	[Fact]
-	public void OlderMenuBuysAndShowsAnAd()
+	public void OlderMenuBuysWithTheSavedCashAndShowsAnAd()
 	{
+		PlayerPrefs.SetInt("cash", 2500);
+		Run(60f);
 		var menu = Menu<main>();
 		Add<SAds>("ads service");
+		menu.submoney = 1200;
 		Engine.Step();
-		menu.money = 100;
-		menu.submoney = 100;
+		Assert.Contains(" 2500", GUI.drawn);
 		menu.buy();
 		Assert.Equal(4, menu.Mode);
-		Assert.Equal(0, PlayerPrefs.GetInt("cash"));
+		Assert.Equal(1300, PlayerPrefs.GetInt("cash"));
 		menu.adtips();
 		Assert.Equal(5, menu.Mode);
 		string log = Output(menu.adstart);
@@ -199,7 +202,9 @@ public class MenuTests : Host
 		Assert.Contains("I swear", log);
 		Assert.Equal(0, menu.Mode);
 		menu.l1();
-		Run(2.6f);
+		Run(1f);
+		Assert.InRange(GameObject.Find("vessel").transform.position.z, 0.1f, 5f);
+		Run(1.6f);
 		Assert.Equal("ls", Application.loadedLevelName);
 	}
 
@@ -238,7 +243,7 @@ public class MenuTests : Host
 	public void RateUsOpensTheStorePage()
 	{
 		var rate = Add<Rateus>("rate");
-		Assert.Contains("store/apps/details", Output(() => typeof(Rateus).GetMethod("ru", (System.Reflection.BindingFlags)36).Invoke(rate, null)));
+		Assert.Contains("OpenURL https://play.google.com/store/apps/details", Output(() => typeof(Rateus).GetMethod("ru", (System.Reflection.BindingFlags)36).Invoke(rate, null)));
 	}
 
 	[Fact]

@@ -35,14 +35,13 @@ public class ViewTests : Host
 		Assert.Equal(10f, orbit.transform.position.magnitude, 3);
 		Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
 		Engine.Step();
-		Assert.Equal(45f, orbit.inix, 2);
 		Input.touches = new Touch[0];
 		Input.acceleration = new Vector3(0.1f, 0, 0);
 		Engine.Step();
-		Assert.Equal(90f, orbit.transform.eulerAngles.y, 2);
+		Assert.Equal(45f, orbit.transform.eulerAngles.y, 2);
 		Input.acceleration = new Vector3(-0.5f, 0, 0);
 		Engine.Step();
-		Assert.Equal(89.5f, orbit.transform.eulerAngles.y, 2);
+		Assert.Equal(44.5f, orbit.transform.eulerAngles.y, 2);
 	}
 
 	[Fact]
@@ -101,11 +100,15 @@ public class ViewTests : Host
 		Engine.Step();
 		Assert.Same(vessel.transform, orbit.target);
 		vessel.transform.localEulerAngles = new Vector3(20, 30, 10);
-		Engine.Step();
+		Run(2.9f);
+		Assert.Equal(20f, vessel.transform.localEulerAngles.x, 2);
+		Run(0.5f);
 		Vector3 angles = vessel.transform.localEulerAngles;
-		Assert.InRange(angles.x, 17f, 19f);
-		Assert.InRange(angles.z, 8.5f, 9.5f);
+		Assert.InRange(angles.x, 1f, 10f);
+		Assert.InRange(angles.z, 0.5f, 5f);
 		Assert.Equal(30f, angles.y, 2);
+		Engine.Step();
+		Assert.True(vessel.transform.localEulerAngles.x < angles.x);
 	}
 
 	[Fact]
