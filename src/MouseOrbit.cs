@@ -29,8 +29,6 @@ public class MouseOrbit : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Subscriptions are added on every enable but OnDisable removes none, so each re-enable
-		// adds another copy of these handlers.
 		EasyTouch.On_DragStart += new EasyTouch.DragStartHandler(On_DragStart);
 		EasyTouch.On_DragEnd += new EasyTouch.DragEndHandler(On_DragEnd);
 		EasyTouch.On_TwistEnd += new EasyTouch.TwistEndHandler(On_TwistEnd);
@@ -40,6 +38,10 @@ public class MouseOrbit : MonoBehaviour {
 	
 	void OnDisable()
 	{
+		EasyTouch.On_DragStart -= new EasyTouch.DragStartHandler(On_DragStart);
+		EasyTouch.On_DragEnd -= new EasyTouch.DragEndHandler(On_DragEnd);
+		EasyTouch.On_TwistEnd -= new EasyTouch.TwistEndHandler(On_TwistEnd);
+		EasyTouch.On_Twist -= new EasyTouch.TwistHandler(On_Twist);
 	}
 	
 

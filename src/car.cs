@@ -54,7 +54,7 @@ public class car : MonoBehaviour {
 		    }
 			
 			Vector3 forward = transform.TransformDirection(Vector3.left);
-			if (Physics.Raycast(transform.localPosition, forward, 11f))
+			if (Physics.Raycast(transform.position, forward, 11f))
 			{
 				print("   something in front of the object!");
 				Debug.DrawLine(transform.localPosition, forward, Color.gray);

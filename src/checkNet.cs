@@ -33,6 +33,7 @@ public class checkNet : MonoBehaviour {
 		// Any WWW error counts as offline; the label on the Main Camera must carry a GUIText.
 		if (www.error != null) {
 			action (false);
+			if (!onnet)
 		GameObject.Find("Main Camera").GetComponent<GUIText>().text=" faile to internet";
 				} else {
 						GameObject.Find("Main Camera").GetComponent<GUIText>().text="connect  to internet";
@@ -50,6 +51,7 @@ public class checkNet : MonoBehaviour {
 		yield return mmm;
 		if (mmm.error != null) {
 			action (false);
+			if (!onnet)
 			GameObject.Find("Main Camera").GetComponent<GUIText>().text=" faile to internet";
 		} else {
 			GameObject.Find("Main Camera").GetComponent<GUIText>().text="connect  to internet";

@@ -22,10 +22,9 @@ public class colliderDet : MonoBehaviour {
 			print(hit.transform.position);
 			
 			Debug.DrawLine(transform.position, hit.point, Color.blue);
-			// The explosion spawns on every frame within 1 unit of something below, so several may
-			// appear before the collision destroys this object.
 			if(distanceToGround < 1f){
 						Transform g = Instantiate(explosionPrefab, hit.point, Quaternion.identity) as Transform;
+						Destroy(gameObject);
 							
 						}
 		}

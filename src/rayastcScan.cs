@@ -36,8 +36,8 @@ public class rayastcScan : MonoBehaviour {
 		    }else
 		    {
                  transform.parent.GetComponent<car>().collideDetect = 1; 
-		    }
 			transform.parent.GetComponent<car>().roatAng = 5;
+		    }
 		}
 		
 	}

@@ -225,7 +225,7 @@ public class rayfire : MonoBehaviour
                 GUI.Label(new Rect(1290, 540, 256,1256), Mathf.Floor(dis).ToString()+"  M" ,myStyle);
 
             }else{
-                GUI.Label(new Rect(Screen.width, 500, 1256,1256), "NOTARGET" ,myStyle);
+                GUI.Label(new Rect(1290, 500, 1256,1256), "NOTARGET" ,myStyle);
             }
 
             // The base reticle is drawn first so the mode overlay drawn after it covers it.

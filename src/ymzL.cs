@@ -21,6 +21,7 @@ public class ymzL : MonoBehaviour {
         if(startymz){
     stopymzsound();
     InvokeRepeating ("Launch", time, time);	
+    startymz = false;
         }
     }
  

@@ -87,6 +87,8 @@ public class WorldTests : Host
 		near.transform.position = scan.transform.position - scan.transform.right * 5f;
 		Run(0.2f);
 		Assert.NotEqual(0f, driven.transform.eulerAngles.y);
+		Run(0.5f);
+		Assert.InRange(driven.transform.eulerAngles.y, 20f, 30f);
 	}
 
 	[Fact]
@@ -161,6 +163,9 @@ public class WorldTests : Host
 			Assert.InRange(rocket.velocity.y, 450f, 650f);
 			Assert.InRange(rocket.velocity.x, -150f, 150f);
 		}
+		launcher.audio.Play();
+		Engine.Step();
+		Assert.True(launcher.audio.isPlaying);
 	}
 
 	[Fact]
