@@ -73,7 +73,6 @@ public class GameGUI : MonoBehaviour
 	}
 	
 		float x =  mJoystick.JoystickAxis.x;
-		float y =  mJoystick.JoystickAxis.y;
 		
 		if(x==0){
 		

@@ -157,7 +157,7 @@ public class GameUI : MonoBehaviour {
 		float ry = Screen.height / Height;						// calculate vert scale
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));//keep gui's size(scale) independent of resolution
 
-		if((bool)skin)											// set GUI skin
+		if(skin)											// set GUI skin
 			GUI.skin = skin;
 
 		switch(Mode){

@@ -34,7 +34,7 @@ public class bing : MonoBehaviour {
 	void creatboom(){
         audio.Stop ();
 		Vector3 position=transform.position;
-		GameObject removee = (GameObject)Instantiate(Resources.Load("boom"), position,Quaternion.identity) as GameObject;
+		Instantiate(Resources.Load("boom"), position,Quaternion.identity);
 
 	}
 	void killme(){

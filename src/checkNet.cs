@@ -41,7 +41,6 @@ public class checkNet : MonoBehaviour {
 						onnet=true;
 			// ocs plays once for each host that answers, so up to twice.
 			ocs.Play();
-			loadsence lss=(loadsence) FindObjectOfType(typeof(loadsence));
 				}
 		}
 	

@@ -10,7 +10,7 @@ public class colliderDet : MonoBehaviour {
 		Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
 		Vector3 position = contact.point;
 		
-		Transform g = Instantiate(explosionPrefab, position, rotation) as Transform;
+		Instantiate(explosionPrefab, position, rotation);
 		Destroy(gameObject);
 	}
 
@@ -23,7 +23,7 @@ public class colliderDet : MonoBehaviour {
 			
 			Debug.DrawLine(transform.position, hit.point, Color.blue);
 			if(distanceToGround < 1f){
-						Transform g = Instantiate(explosionPrefab, hit.point, Quaternion.identity) as Transform;
+						Instantiate(explosionPrefab, hit.point, Quaternion.identity);
 						Destroy(gameObject);
 							
 						}

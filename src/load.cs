@@ -7,7 +7,7 @@ public class load : MonoBehaviour {
 
 
 	/// <summary>
-	/// Reference resolution; the scale factors computed from it in OnGUI are unused.
+	/// Reference resolution of the splash picture.
 	/// </summary>
 	private	const float Width = 1920;
 	private	const float Height = 1080;
@@ -53,14 +53,12 @@ public class load : MonoBehaviour {
 		print(barbg.width);
 			}
 	void OnGUI () {
-		float scaleW = Screen.width/Width;
-		float scaleH = Screen.height/Height;
 		GUI.DrawTexture(new Rect (0, 0,Width,Height),picturebg);
 	
 		
 		GUI.DrawTexture(new Rect (0, 0,Screen.width,Screen.height),picturebg);
 		// Bar width in pixels, e.g. width 1024 at HP 95 gives 972.
-		int  bright=barbg.width*HP/(100);
+		int  bright=barbg.width*HP/100;
 		GUI.DrawTexture(new Rect (Screen.width/2-500, Screen.height/2+268,1024,16),barbg);
 		GUI.DrawTexture(new Rect (Screen.width/2-495, Screen.height/2+268,bright,15),bar);
 		

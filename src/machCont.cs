@@ -51,7 +51,7 @@ private EasyJoystick mJoystick;
 		MouseOrbit m = (MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
 
 		// Orbit camera dragging is turned off while the steering value is nonzero.
-		if(mX != 0||mX !=0)
+		if(mX != 0)
 		{m.movieable = false;}
 		else
 		{m.movieable = true;}

@@ -42,7 +42,6 @@ public AudioSource hl;
 		addboom.SetActive(false);
 	}
 	void Start () {
-		Transform ua;
 		startTime = Time.time;
 		if(PlayerPrefs.HasKey("cash")){
 			money = PlayerPrefs.GetInt("cash");

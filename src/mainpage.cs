@@ -213,21 +213,21 @@ public class mainpage:MonoBehaviour
 		
 					// Each text is drawn twice, first in myStyleb a few pixels offset and then in
 					// myStyle, to give a drop shadow.
-					GUI.Label(new Rect((216), (35), 111, 30),"Lv." +lev,myStyleb);
-					GUI.Label(new Rect((13), (149), 111, 30)," "+money,myStyleb);
+					GUI.Label(new Rect(216, 35, 111, 30),"Lv." +lev,myStyleb);
+					GUI.Label(new Rect(13, 149, 111, 30)," "+money,myStyleb);
 					
-					GUI.Label(new Rect((212), (33), 111, 30),"Lv." +lev,myStyle);
-					GUI.Label(new Rect((15), (147), 111, 30)," "+money,myStyle);
+					GUI.Label(new Rect(212, 33, 111, 30),"Lv." +lev,myStyle);
+					GUI.Label(new Rect(15, 147, 111, 30)," "+money,myStyle);
 					
 			
 			break;
 			
 			
 			case 1:
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
 				
-				GUI.Label(new Rect((824), (235), 111, 30)," READY ",myStyleb);
-				GUI.Label(new Rect((820), (233), 111, 30)," READY ",myStyle);
+				GUI.Label(new Rect(824, 235, 111, 30)," READY ",myStyleb);
+				GUI.Label(new Rect(820, 233, 111, 30)," READY ",myStyle);
 				
 				// These buttons are re-enabled on every GUI pass, so leaving this Mode needs
 				// closeallbut to hide them.
@@ -235,18 +235,18 @@ public class mainpage:MonoBehaviour
 				restbut.SetActive(true);
 				addboom.SetActive(true);
 				
-				GUI.Label(new Rect((454), (535), 111, 30),subna+" is ready to go ",myStyleb);
-				GUI.Label(new Rect((450), (533), 111, 30),subna+" is ready to go ",myStyle);
+				GUI.Label(new Rect(454, 535, 111, 30),subna+" is ready to go ",myStyleb);
+				GUI.Label(new Rect(450, 533, 111, 30),subna+" is ready to go ",myStyle);
 			break;
 			
 			case 2:
 				Screen.lockCursor = false;
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
-				GUI.Label(new Rect((815), (235), 111, 30)," LOCKED ",myStyleb);
-				GUI.Label(new Rect((811), (233), 111, 30)," LOCKED ",myStyle);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
+				GUI.Label(new Rect(815, 235, 111, 30)," LOCKED ",myStyleb);
+				GUI.Label(new Rect(811, 233, 111, 30)," LOCKED ",myStyle);
 				
-				GUI.Label(new Rect((404), (535), 111, 30)," Own "+subna+" need "+submoney+"$",myStyleb);
-				GUI.Label(new Rect((400), (533), 111, 30)," Own "+subna+" need "+submoney+"$",myStyle);
+				GUI.Label(new Rect(404, 535, 111, 30)," Own "+subna+" need "+submoney+"$",myStyleb);
+				GUI.Label(new Rect(400, 533, 111, 30)," Own "+subna+" need "+submoney+"$",myStyle);
 				buybut.SetActive(true);
 				backbut.SetActive(true);
 			break;
@@ -256,13 +256,13 @@ public class mainpage:MonoBehaviour
 				Screen.lockCursor = false;
 				backbut.SetActive(true);
 				bacliftbut.SetActive(true);
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
-				GUI.Label(new Rect((815), (235), 111, 30)," LOCKED ",myStyleb);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
+				GUI.Label(new Rect(815, 235, 111, 30)," LOCKED ",myStyleb);
 				
-				GUI.Label(new Rect((404), (535), 111, 30),"You have not enough money  ",myStyleb);
+				GUI.Label(new Rect(404, 535, 111, 30),"You have not enough money  ",myStyleb);
 				
-				GUI.Label(new Rect((811), (233), 111, 30)," LOCKED ",myStyle);
-				GUI.Label(new Rect((400), (533), 111, 30),"You have not enough money  ",myStyle);
+				GUI.Label(new Rect(811, 233, 111, 30)," LOCKED ",myStyle);
+				GUI.Label(new Rect(400, 533, 111, 30),"You have not enough money  ",myStyle);
 			break;
 			
 			
@@ -273,14 +273,14 @@ public class mainpage:MonoBehaviour
 				Screen.lockCursor = false;
 				closeallbut();
 				
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
-				GUI.Label(new Rect((824), (235), 111, 30)," READY ",myStyleb);
-				GUI.Label(new Rect((820), (233), 111, 30)," READY ",myStyle);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
+				GUI.Label(new Rect(824, 235, 111, 30)," READY ",myStyleb);
+				GUI.Label(new Rect(820, 233, 111, 30)," READY ",myStyle);
 				addboom.SetActive(true);
 				gobut.SetActive(true);
 				restbut.SetActive(true);
-				GUI.Label(new Rect((404), (535), 111, 30),"Congratulation you own "+subna+"",myStyleb);
-				GUI.Label(new Rect((400), (533), 111, 30),"Congratulation you own "+subna+"",myStyle);
+				GUI.Label(new Rect(404, 535, 111, 30),"Congratulation you own "+subna,myStyleb);
+				GUI.Label(new Rect(400, 533, 111, 30),"Congratulation you own "+subna,myStyle);
 			break;
 			
 			
@@ -292,21 +292,21 @@ public class mainpage:MonoBehaviour
 				Screen.lockCursor = false;
 				closeallbut();
 				
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
 				wad.SetActive(true);
 				backbut.SetActive(true);
-				GUI.Label(new Rect((404), (535), 56, 30),"Watch ad  you can get 3000 money ",myStyleb);
-				GUI.Label(new Rect((400), (533), 56, 30),"Watch ad  you can get 3000 money ",myStyle);
+				GUI.Label(new Rect(404, 535, 56, 30),"Watch ad  you can get 3000 money ",myStyleb);
+				GUI.Label(new Rect(400, 533, 56, 30),"Watch ad  you can get 3000 money ",myStyle);
 			break;
 			
 			
 			case 6:
 				closeallbut();
 				
-				GUI.DrawTexture(new Rect(360, 80,(1200), (800)), Logo);
-				GUI.Label(new Rect((834), (535), 56, 30),"Get Money  ",myStyleb);
+				GUI.DrawTexture(new Rect(360, 80, 1200, 800), Logo);
+				GUI.Label(new Rect(834, 535, 56, 30),"Get Money  ",myStyleb);
 				
-				GUI.Label(new Rect((830), (533), 56, 30),"Get Money  ",myStyle);
+				GUI.Label(new Rect(830, 533, 56, 30),"Get Money  ",myStyle);
 			break;
 				
 		}

@@ -101,9 +101,9 @@ public class rayfire : MonoBehaviour
             Handheld.Vibrate();
             //实例化子弹
             print("f");
-            Rigidbody bulletCopy = Instantiate(Bullet, FirePoint.transform.position, FirePoint.transform.rotation) as Rigidbody;
+            Instantiate(Bullet, FirePoint.transform.position, FirePoint.transform.rotation);
             //实例化开火效果
-            Rigidbody bulletCopy2 = Instantiate(fireEffectPrefab, FirePoint.transform.position, FirePoint.transform.rotation) as Rigidbody;
+            Instantiate(fireEffectPrefab, FirePoint.transform.position, FirePoint.transform.rotation);
             //子弹数减1
             CurrBullet--;
             //关闭开火
@@ -220,7 +220,6 @@ public class rayfire : MonoBehaviour
             // the hit distance rounded down, for example 12.9 shows as "12  M".
             if (Physics.Raycast(transform.position, transform.forward,out hit))
             {
-                float distance = hit.distance;
                 dis = hit.distance;
                 GUI.Label(new Rect(1290, 540, 256,1256), Mathf.Floor(dis).ToString()+"  M" ,myStyle);
 

@@ -19,10 +19,7 @@ public class waterfire : MonoBehaviour {
 		Quaternion nq= transform.rotation;
 
 		
-		GameObject ws;
-		
-		 ws = (GameObject)Instantiate(Missilewater, transform.position,
-		                            nq);
+		Instantiate(Missilewater, transform.position, nq);
 		
 
 	}
