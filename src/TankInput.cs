@@ -149,8 +149,8 @@ public class TankInput : MonoBehaviour
                     if (collision.transform.tag == "gan")
                     {
                         print("hit");
-                        levelscore i = (levelscore)FindObjectOfType(typeof(levelscore));
-                        i.mp();
+                        levelscore myComponent = (levelscore)FindObjectOfType(typeof(levelscore));
+                        myComponent.mp();
                         pendao = true;
                         print(collision.transform.name);
                     }

@@ -43,11 +43,11 @@ public class car : MonoBehaviour {
 			RaycastHit hit;
 		
 	    	if (Physics.Raycast(ray, out hit)) {
-			    float distanceToGround = hit.distance;
+			    float distance = hit.distance;
 
 			    Debug.DrawLine(transform.position+ new Vector3(0,0.2f,0), hit.point, Color.blue);
-                if (distanceToGround < 8f)
-				    print(distanceToGround);
+                if (distance < 8f)
+				    print(distance);
 		    }else
 		    {
 			    collideDetect = 1;

@@ -41,17 +41,17 @@ public class dfg : MonoBehaviour {
 	void Update () {
 		print (mY1);
 		print(	GameObject.Find("middle").transform.localPosition);
-		MouseOrbit x=(MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
+		MouseOrbit orbit=(MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
 		Mesh mymesh1 = GameObject.Find ("armmesh").GetComponent<MeshFilter>().mesh;
 
 		Vector3[] vertices1 = mymesh1.vertices;
 		
-		// x.control is cleared while any stick is deflected. It is set again on release or once
+		// orbit.control is cleared while any stick is deflected. It is set again on release or once
 		// all values are zero.
 		if (mj1.JoystickAxis.y != 0 || mj2.JoystickAxis.y != 0 || mj3.JoystickAxis.y != 0 || mj4.JoystickAxis.y != 0)
 		{ 
-			if (x.control == true)
-				x.control=false;
+			if (orbit.control == true)
+				orbit.control=false;
 
 			// canplay stops the sounds from restarting every frame while held. Release resets it.
 			if(canplay&&Input.GetMouseButton (0))	playsound();
@@ -62,15 +62,15 @@ public class dfg : MonoBehaviour {
 		if (Input.GetMouseButtonUp(0)){
 			carre.Stop();
 			canplay=true;
-				x.control=true;
+				orbit.control=true;
 		}
 		
 		// These are the previous frame's values, since they are updated below.
 		if (mY1==0&&mY2==0&&mY3==0&&mY4==0)
-			if(x.control==false)
+			if(orbit.control==false)
 				
 		{
-			x.control=true;}
+			orbit.control=true;}
 		// mY1 and mY4 sum the input, so the part holds its place when released. mY2 and mY3 are
 		// replaced each frame and act as speeds.
 		mY1 += mj1.JoystickAxis.y;

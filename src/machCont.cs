@@ -48,13 +48,13 @@ private EasyJoystick mJoystick;
 		print(transform.localEulerAngles);
 		if (Input.GetMouseButton(0))
 		{
-		MouseOrbit m = (MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
+		MouseOrbit orbit = (MouseOrbit)FindObjectOfType(typeof(MouseOrbit));
 
 		// Orbit camera dragging is turned off while the steering value is nonzero.
 		if(mX != 0)
-		{m.movieable = false;}
+		{orbit.movieable = false;}
 		else
-		{m.movieable = true;}
+		{orbit.movieable = true;}
 		mX = mJoystick.JoystickAxis.x;  								
 		macgo.transform.Rotate(Vector3.up * (mX*3+rg/10)*0.05f, Space.Self);
 		

@@ -52,9 +52,9 @@ public AudioSource hl;
 		if(go){
 			// The lerp factor grows with elapsed time, so the vessel moves faster the longer go
 			// stays set.
-			float journeyLength =(Time.time-startTime)*0.0005f;
+			float fracJourney =(Time.time-startTime)*0.0005f;
 			// Looked up by name each frame; subna must match an object in the scene.
-			GameObject.Find(subna).transform.position = Vector3.Lerp(GameObject.Find(subna).transform.position, GameObject.Find(subna).transform.position+new Vector3(0,0,120), journeyLength);
+			GameObject.Find(subna).transform.position = Vector3.Lerp(GameObject.Find(subna).transform.position, GameObject.Find(subna).transform.position+new Vector3(0,0,120), fracJourney);
 			
 			
 		}
@@ -116,18 +116,18 @@ hl.Play();
 
 		// Colliders on GameController objects are off during the ad prompt so taps do not pass
 		// through, and adstart turns them back on.
-		GameObject[] spawnPoints = GameObject.FindGameObjectsWithTag("GameController");
-		foreach(GameObject spawnPoint in spawnPoints){
-			spawnPoint.GetComponent<BoxCollider>().enabled=false;		}
+		GameObject[] controllers = GameObject.FindGameObjectsWithTag("GameController");
+		foreach(GameObject controller in controllers){
+			controller.GetComponent<BoxCollider>().enabled=false;		}
 		
 		Mode=5;
 
 		}
 		
 	public  void adstart(){
-		GameObject[] spawnPoints = GameObject.FindGameObjectsWithTag("GameController");
-		foreach(GameObject spawnPoint in spawnPoints){
-			spawnPoint.GetComponent<BoxCollider>().enabled=true;		}
+		GameObject[] controllers = GameObject.FindGameObjectsWithTag("GameController");
+		foreach(GameObject controller in controllers){
+			controller.GetComponent<BoxCollider>().enabled=true;		}
 		closeallbut();
 		print("wad");
 		SAds sad=(SAds) FindObjectOfType(typeof(SAds));

@@ -156,9 +156,9 @@ public class mainpage:MonoBehaviour
 	public void adtips (){
 		// Every object tagged GameController must carry a BoxCollider. Disabling it stops touches
 		// on it while the ad panel is up.
-		foreach (GameObject go in GameObject.FindGameObjectsWithTag("GameController"))
+		foreach (GameObject controller in GameObject.FindGameObjectsWithTag("GameController"))
 		{
-		go.GetComponent<BoxCollider>().enabled = false;
+		controller.GetComponent<BoxCollider>().enabled = false;
 		}
 		Mode = 5;
 	

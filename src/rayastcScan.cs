@@ -23,15 +23,15 @@ public class rayastcScan : MonoBehaviour {
 			
 		if(scan){
 	    	if (Physics.Raycast(ray, out hit)) {
-			    float distanceToGround = hit.distance;
+			    float distance = hit.distance;
 		
 			    Debug.DrawLine(transform.position, hit.point, Color.blue);
                 // A hit within 8 units, or no hit at all, sets the parent car turning. The parent
                 // must carry a car component.
-                if (distanceToGround < 8f)
+                if (distance < 8f)
                 {
                     transform.parent.GetComponent<car>().collideDetect = 1;
-                    transform.parent.GetComponent<car>().roatAng = (1 / distanceToGround) * 100;
+                    transform.parent.GetComponent<car>().roatAng = (1 / distance) * 100;
                 }
 		    }else
 		    {
