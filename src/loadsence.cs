@@ -128,7 +128,7 @@ if(sss){if(HP<98)
 		// Splash alpha is 1 - tr, so it fades out and back in with the pulse.
 		GUI.color = new Color(1,1,1,1-tr);
 		
-		GUI.DrawTexture(new Rect (960-picturebg.width/2, 540-picturebg.height/2,picturebg.width,picturebg.height),picturebg);
+		GUI.DrawTexture(new Rect (Width/2-picturebg.width/2, Height/2-picturebg.height/2,picturebg.width,picturebg.height),picturebg);
 
 
 
